@@ -1,0 +1,80 @@
+using UnityEngine;
+
+/// <summary>
+/// Moves a body between objects named "btm", "left" and "Right". The name checks are exact, so case
+/// matters.
+/// </summary>
+public class Animated : MonoBehaviour {
+
+
+	public static bool forword;
+	public static bool backword;
+	public static bool jump;
+	
+	public float jetpackForce = 1f;
+	public float forwardMovementSpeed = 1.5f;
+	public float BackMovementSpeed = -1.5f;
+
+
+	// Use this for initialization
+
+	void Start () {
+	
+	
+	}
+	void OnCollisionEnter2D(Collision2D col)
+	{
+		 if(col.gameObject.name == "btm")
+		{		
+			backword = true;
+						
+		} 
+
+		 if(col.gameObject.name == "left")
+		 {
+			jump = true;
+		 	backword = false;
+		 }
+		
+		if(col.gameObject.name == "Right")
+		{
+			jump = false;
+			// Restores the gravity that the jump branch in Update switches off.
+			this.rigidbody2D.gravityScale = 1f;
+		}
+	}
+	// Update is called once per frame
+	void Update () {
+		
+
+		
+			
+		
+		if(backword)
+		{
+			
+			Vector2 vel21 = rigidbody2D.velocity;
+			vel21.x = BackMovementSpeed;
+			rigidbody2D.velocity = vel21;
+			
+		}
+		
+		if(jump)
+		{
+			this.rigidbody2D.gravityScale = 0f;
+			// Force is added every frame while jump stays set, so the total lift grows with the
+			// frame rate.
+			rigidbody2D.AddForce(new Vector2(0,jetpackForce));
+			Vector2 vel11 = rigidbody2D.velocity;
+			vel11.x = forwardMovementSpeed;
+			rigidbody2D.velocity = vel11;
+		}
+		
+			
+		
+		
+		
+	
+	
+	}
+}
