@@ -162,6 +162,7 @@ public class CompleteMission : MonoBehaviour {
 		
 		if (GUI.Button(FbRect,""))//if share is pressed
 		{
+			Application.OpenURL("https://www.facebook.com/RentetroGames");//open link to Facebook
 		}
 	}
 	

@@ -168,61 +168,61 @@ public class WinScript : MonoBehaviour {
             if (Level1 == 1)
             {
                 PlayerPrefs.SetFloat("BestSecond1", seconds1);
-                PlayerPrefs.SetFloat("BestMinute1", seconds1);
+                PlayerPrefs.SetFloat("BestMinute1", minutes1);
 
             }
             if (Level1 == 2)
             {
                 PlayerPrefs.SetFloat("BestSecond2", seconds1);
-                PlayerPrefs.SetFloat("BestMinute2", seconds1);
+                PlayerPrefs.SetFloat("BestMinute2", minutes1);
 
             }
             if (Level1 == 3)
             {
                 PlayerPrefs.SetFloat("BestSecond3", seconds1);
-                PlayerPrefs.SetFloat("BestMinute3", seconds1);
+                PlayerPrefs.SetFloat("BestMinute3", minutes1);
 
             }
             if (Level1 == 4)
             {
                 PlayerPrefs.SetFloat("BestSecond4", seconds1);
-                PlayerPrefs.SetFloat("BestMinute4", seconds1);
+                PlayerPrefs.SetFloat("BestMinute4", minutes1);
 
             }
             if (Level1 == 5)
             {
                 PlayerPrefs.SetFloat("BestSecond5", seconds1);
-                PlayerPrefs.SetFloat("BestMinute5", seconds1);
+                PlayerPrefs.SetFloat("BestMinute5", minutes1);
 
             }
             if (Level1 == 6)
             {
                 PlayerPrefs.SetFloat("BestSecond6", seconds1);
-                PlayerPrefs.SetFloat("BestMinute6", seconds1);
+                PlayerPrefs.SetFloat("BestMinute6", minutes1);
 
             }
             if (Level1 == 7)
             {
                 PlayerPrefs.SetFloat("BestSecond7", seconds1);
-                PlayerPrefs.SetFloat("BestMinute7", seconds1);
+                PlayerPrefs.SetFloat("BestMinute7", minutes1);
 
             }
             if (Level1 == 8)
             {
                 PlayerPrefs.SetFloat("BestSecond8", seconds1);
-                PlayerPrefs.SetFloat("BestMinute8", seconds1);
+                PlayerPrefs.SetFloat("BestMinute8", minutes1);
 
             }
             if (Level1 == 9)
             {
                 PlayerPrefs.SetFloat("BestSecond9", seconds1);
-                PlayerPrefs.SetFloat("BestMinute9", seconds1);
+                PlayerPrefs.SetFloat("BestMinute9", minutes1);
 
             }
             if (Level1 == 10)
             {
                 PlayerPrefs.SetFloat("BestSecond10", seconds1);
-                PlayerPrefs.SetFloat("BestMinute10", seconds1);
+                PlayerPrefs.SetFloat("BestMinute10", minutes1);
 
             }
 
