@@ -39,12 +39,12 @@ public class Animated : MonoBehaviour {
 		if(col.gameObject.name == "Right")
 		{
 			jump = false;
-			// Restores the gravity that the jump branch in Update switches off.
+			// Restores the gravity that the jump branch in FixedUpdate switches off.
 			this.rigidbody2D.gravityScale = 1f;
 		}
 	}
-	// Update is called once per frame
-	void Update () {
+	// FixedUpdate is called once per physics step
+	void FixedUpdate () {
 		
 
 		
@@ -62,8 +62,7 @@ public class Animated : MonoBehaviour {
 		if(jump)
 		{
 			this.rigidbody2D.gravityScale = 0f;
-			// Force is added every frame while jump stays set, so the total lift grows with the
-			// frame rate.
+			// Force is added every physics step while jump stays set.
 			rigidbody2D.AddForce(new Vector2(0,jetpackForce));
 			Vector2 vel11 = rigidbody2D.velocity;
 			vel11.x = forwardMovementSpeed;

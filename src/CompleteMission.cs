@@ -53,7 +53,7 @@ public class CompleteMission : MonoBehaviour {
 			}
 			
 		}
-		else if(seconds1 <= BestSec)
+		else if(minutes1 < BestMin || (minutes1 == BestMin && seconds1 <= BestSec))
 		{
 			if(Level1 == 10 )
 			{

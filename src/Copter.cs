@@ -486,9 +486,7 @@ public class Copter : MonoBehaviour {
 				break;
 			case TouchPhase.Ended:
 				
-				// A release with a tap count above 1 is ignored, so backword stays set after a
-				// double tap.
-				if ((touch.fingerId == fingerID_backword)&&(touch.tapCount <=1))
+				if (touch.fingerId == fingerID_backword)
 				{
 					fingerID_backword = -1;
 					backword = false;//backword is unset
@@ -563,9 +561,7 @@ public class Copter : MonoBehaviour {
 		
 		if(Gamestart == true)
 		{
-		// Adds the current seconds value each frame before advancing it. For example, frames at 1,
-		// 2 and 3 s add 6 in total.
-		timespent = timespent+seconds;//time spent is calculated
+		timespent = timespent+Time.deltaTime;//time spent is calculated
 		seconds += Time.deltaTime;//initiates the timer
 		// Past 60, seconds go back to 0 instead of carrying over, so the fractional excess is
 		// dropped.

@@ -123,6 +123,11 @@ public class Demo : MonoBehaviour
 		HualeFacade.Instance.Toast ("You have got $" + gold + ".", true);
 	}
 	
+	private void OnDestroy()
+	{
+		FacadeListener.GetFreeGoldSuccessEvent -= GetFreeCoin;
+	}
+	
 	private void Awake()
     {
 		// Init runs in Awake so the facade is ready before any button can be pressed.

@@ -105,6 +105,11 @@ public class Test : MonoBehaviour
 		hualeFacade.Toast ("You have got $" + gold + ".", true);
 	}
 	
+	private void OnDestroy()
+	{
+		FacadeListener.GetFreeGoldSuccessEvent -= GetFreeCoin;
+	}
+	
 	private void Start()
 	{
         // The listener is enabled before any facade call so that callbacks such as free-gold

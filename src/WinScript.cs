@@ -161,10 +161,10 @@ public class WinScript : MonoBehaviour {
 
         }
        
-            else if (seconds1 <= BestSec)
+            else if (minutes1 < BestMin || (minutes1 == BestMin && seconds1 <= BestSec))
         {
-            // Only seconds are compared here. A tie counts as a new best, so an equal time
-            // rewrites the stored values.
+            // Fewer minutes, or the same minutes and no more seconds, is a new best. A tie counts
+            // as a new best, so an equal time rewrites the stored values.
             if (Level1 == 1)
             {
                 PlayerPrefs.SetFloat("BestSecond1", seconds1);

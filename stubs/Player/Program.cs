@@ -73,7 +73,7 @@ public static class Program {
 			Input.heldButtons.Remove(w[1]);
 			break;
 		case "touch":
-			pendingTouches.Add(new Touch { fingerId = int.Parse(w[1]), position = new Vector2(Number(w[2]), Screen.height - Number(w[3])), phase = Enum.Parse<TouchPhase>(w[4]), tapCount = 1 });
+			pendingTouches.Add(new Touch { fingerId = int.Parse(w[1]), position = new Vector2(Number(w[2]), Screen.height - Number(w[3])), phase = Enum.Parse<TouchPhase>(w[4]), tapCount = w.Length > 5 ? int.Parse(w[5]) : 1 });
 			break;
 		case "collide":
 			Send(Script(w[1]).gameObject, "OnCollisionEnter2D", new Collision2D(new GameObject(w[2]) { tag = w.Length > 3 ? w[3] : "Untagged" }));
@@ -102,6 +102,7 @@ public static class Program {
 	static void Load(string scene)
 	{
 		Application.levelToLoad = null;
+		SendAll("OnDestroy");
 		GameObject.scene.Clear();
 		Type script = typeof(Copter).Assembly.GetType(scene);
 		if (Regex.IsMatch(scene, "^Level0([1-9]|10)$"))

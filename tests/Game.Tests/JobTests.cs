@@ -54,6 +54,11 @@ public class JobTests {
 			touch 1 100 620 Ended
 			frame
 			show
+			touch 1 100 620 Began 2
+			frame
+			touch 1 100 620 Ended 2
+			frame
+			show
 			""");
 		Assert.Contains("Destroy Hint", output);
 		Assert.Contains("button (256, 576, 166.4, 108)", output);
@@ -63,6 +68,7 @@ public class JobTests {
 		Assert.Contains("eulerAngles (0, 170, 0)", output);
 		Assert.Contains("velocity (-1.5, 1) gravityScale 1 eulerAngles (0, 350, 8)", output);
 		Assert.Contains("eulerAngles (0, 350, 0)", output);
+		Assert.Contains("eulerAngles (0, 350, 0)", output.Split("object Copter")[^1]);
 	}
 
 	[Fact]
@@ -133,11 +139,12 @@ public class JobTests {
 	public void WinScreenKeepsTheBestTimeAndLoadsMissionNsScenes()
 	{
 		PlayerPrefs.SetInt("LevelCount", 3);
-		string output = Play("Level03", Win(130) + "click 350 620\n" + Win(190) + "click 350 620\n" + Win(60) + "click 700 620\n");
+		string output = Play("Level03", Win(130) + "click 350 620\n" + Win(190) + "click 350 620\n" + Win(3660) + "click 350 620\n" + Win(60) + "click 700 620\n");
 		string[] screens = output.Split("Loaded scene WinScreen")[1..];
 		Assert.Contains("TOTAL TIME : 0 M : 2S\nlabel BEST TIME : 0 M : 2 S", screens[0]);
 		Assert.Contains("TOTAL TIME : 0 M : 3S\nlabel BEST TIME : 0 M : 2 S", screens[1]);
-		Assert.Contains("TOTAL TIME : 0 M : 1S\nlabel BEST TIME : 0 M : 1 S", screens[2]);
+		Assert.Contains("TOTAL TIME : 1 M : 1S\nlabel BEST TIME : 0 M : 2 S", screens[2]);
+		Assert.Contains("TOTAL TIME : 0 M : 1S\nlabel BEST TIME : 0 M : 1 S", screens[3]);
 		Assert.Contains("Loaded scene Level03", screens[0]);
 		Assert.EndsWith("Loaded scene Level04\nHualeFacade.CloseBanner\n", output);
 		Assert.Equal(4, PlayerPrefs.GetInt("LevelCount"));
@@ -160,14 +167,15 @@ public class JobTests {
 	[Fact]
 	public void MissionTenEndsOnTheCompleteScreenWhichKeepsItsBestTime()
 	{
-		string output = Play("WinScreen", "set WinScript.Level1 9\nclick 700 620\n" + Win(130) + "click 1160 100\nclick 1160 250\nclick 1100 390\nclick 500 620\n" + Win(60));
+		string output = Play("WinScreen", "set WinScript.Level1 9\nclick 700 620\n" + Win(130) + "click 1160 100\nclick 1160 250\nclick 1100 390\nclick 500 620\n" + Win(3660) + "click 500 620\n" + Win(60));
 		string[] screens = output.Split("Loaded scene CompleteMission")[1..];
-		Assert.Equal(2, screens.Length);
+		Assert.Equal(3, screens.Length);
 		Assert.Contains("HualeFacade.ShowAd AD_MODE_BANNER AD_POS_BOTTOM_CENTER", screens[0]);
 		Assert.Contains("label MISSION : 10\nlabel SCORE : 250\nlabel TOTAL TIME : 0 M : 2 S\nlabel BEST TIME : 0 M : 2 S", screens[0]);
 		Assert.Contains("OpenURL https://www.facebook.com/RentetroGames\nApplication.OpenURL https://twitter.com/iyanagames\n"
 			+ "Application.OpenURL https://www.facebook.com/RentetroGames\nLoaded scene Level010", screens[0]);
-		Assert.Contains("label TOTAL TIME : 0 M : 1 S\nlabel BEST TIME : 0 M : 1 S", screens[1]);
+		Assert.Contains("label TOTAL TIME : 1 M : 1 S\nlabel BEST TIME : 0 M : 2 S", screens[1]);
+		Assert.Contains("label TOTAL TIME : 0 M : 1 S\nlabel BEST TIME : 0 M : 1 S", screens[2]);
 	}
 
 	[Fact]
