@@ -87,8 +87,6 @@ public class Copter : MonoBehaviour {
 
 		animator = GetComponent<Animator> ();//assiging values for the animation
 		
-		bool mt =Input.multiTouchEnabled;
-
 		// Missions 1 to 10 each keep their own BestSecondN and BestMinuteN keys. Any other value
 		// leaves both at 0, which hides the best-time label.
 		Level = PlayerPrefs.GetInt("LevelCount");

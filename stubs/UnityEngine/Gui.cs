@@ -105,7 +105,6 @@ namespace UnityEngine {
 	public static class Input {
 		internal static readonly HashSet<string> heldButtons = new HashSet<string>();
 		internal static KeyCode[] keysDown = new KeyCode[0];
-		public static bool multiTouchEnabled = true;
 
 		public static Touch[] touches { get; internal set; } = new Touch[0];
 
