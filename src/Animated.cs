@@ -53,9 +53,9 @@ public class Animated : MonoBehaviour {
 		if(backword)
 		{
 			
-			Vector2 vel21 = rigidbody2D.velocity;
-			vel21.x = BackMovementSpeed;
-			rigidbody2D.velocity = vel21;
+			Vector2 velocity = rigidbody2D.velocity;
+			velocity.x = BackMovementSpeed;
+			rigidbody2D.velocity = velocity;
 			
 		}
 		
@@ -64,9 +64,9 @@ public class Animated : MonoBehaviour {
 			this.rigidbody2D.gravityScale = 0f;
 			// Force is added every physics step while jump stays set.
 			rigidbody2D.AddForce(new Vector2(0,jetpackForce));
-			Vector2 vel11 = rigidbody2D.velocity;
-			vel11.x = forwardMovementSpeed;
-			rigidbody2D.velocity = vel11;
+			Vector2 velocity = rigidbody2D.velocity;
+			velocity.x = forwardMovementSpeed;
+			rigidbody2D.velocity = velocity;
 		}
 		
 			

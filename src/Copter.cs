@@ -45,8 +45,8 @@ public class Copter : MonoBehaviour {
 	/// it again on every step.
 	/// </summary>
 	bool MuteAudio;//variable to check whether the audion is mute. by default it is true
-	bool StartGame;
-	bool Gamestart;
+	bool Lifted;
+	bool TimerStarted;
 	
 
 	
@@ -194,19 +194,19 @@ public class Copter : MonoBehaviour {
 		{	
 			this.rigidbody2D.AddForce(new Vector2(0,jetpackForce));	
 		
-			StartGame = true;			
+			Lifted = true;			
 			GameStart = true;			
 			NotCollected = false;
 			collect = false;
 		}	
 		
 
-		// StartGame lasts only one step, so the static jump flag is true only on steps where Fire1
+		// Lifted lasts only one step, so the static jump flag is true only on steps where Fire1
 		// is held.
-		if(StartGame == true)
+		if(Lifted == true)
 		{
 			jump = true;
-			StartGame = false;
+			Lifted = false;
 		}
 		else
 		{
@@ -219,18 +219,18 @@ public class Copter : MonoBehaviour {
 		if(forword && !GameWin)
 		{
 			
-			Vector2 vel21 = rigidbody2D.velocity;
-			vel21.x = forwardMovementSpeed;
-			rigidbody2D.velocity = vel21;
+			Vector2 velocity = rigidbody2D.velocity;
+			velocity.x = forwardMovementSpeed;
+			rigidbody2D.velocity = velocity;
 			
 		}
 		
 		if(backword && !GameWin)
 		{
 			
-			Vector2 vel21 = rigidbody2D.velocity;
-			vel21.x = BackMovementSpeed;
-			rigidbody2D.velocity = vel21;
+			Vector2 velocity = rigidbody2D.velocity;
+			velocity.x = BackMovementSpeed;
+			rigidbody2D.velocity = velocity;
 			
 		}
 		
@@ -299,7 +299,7 @@ public class Copter : MonoBehaviour {
 		
 		if(MuteAudio)//if audio is in mute condition, the unmute button is displayed
 		{
-		UnmMuteButton ();
+		UnmuteButton ();
 		}
 		
 		GUIStyle font = new GUIStyle();
@@ -370,7 +370,7 @@ public class Copter : MonoBehaviour {
 			PlayerPrefs.SetInt("audiocount", AudioCount = 1);
 		}
 	}
-	void UnmMuteButton ()
+	void UnmuteButton ()
 	{
 		
 		GUI.skin = UnmuteSkin;//defining the skin for uinmutebutton
@@ -550,14 +550,14 @@ public class Copter : MonoBehaviour {
 		}		
 		
 		
-		// Once any input is seen, Gamestart stays true and the timer keeps running, even after
+		// Once any input is seen, TimerStarted stays true and the timer keeps running, even after
 		// death or a win.
 		if(jump ||  backword || forword)
 		{
-			Gamestart = true;
+			TimerStarted = true;
 		}
 		
-		if(Gamestart == true)
+		if(TimerStarted == true)
 		{
 		timespent = timespent+Time.deltaTime;//time spent is calculated
 		seconds += Time.deltaTime;//initiates the timer
