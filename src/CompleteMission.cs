@@ -146,9 +146,9 @@ public class CompleteMission : MonoBehaviour {
 		
 		GUI.skin = TwitterSkin; //defining the skin for twitter button
 		
-		Rect FbRect = new Rect(1.8f*Screen.width/2,(0.7f*Screen.height/2)-25, 50, 50);	
+		Rect TwitterRect = new Rect(1.8f*Screen.width/2,(0.7f*Screen.height/2)-25, 50, 50);	
 		
-		if (GUI.Button(FbRect,""))//if twitter button is pressed
+		if (GUI.Button(TwitterRect,""))//if twitter button is pressed
 		{
 			Application.OpenURL("https://twitter.com/iyanagames");//open link to twitter
 		}
@@ -158,9 +158,9 @@ public class CompleteMission : MonoBehaviour {
 		
 		GUI.skin = ShareSkin;//defining the skin for share button
 		
-		Rect FbRect = new Rect(1.7f*Screen.width/2,(1.1f*Screen.height/2)-25, 100, 50);	//setting the position for skin
+		Rect ShareRect = new Rect(1.7f*Screen.width/2,(1.1f*Screen.height/2)-25, 100, 50);	//setting the position for skin
 		
-		if (GUI.Button(FbRect,""))//if share is pressed
+		if (GUI.Button(ShareRect,""))//if share is pressed
 		{
 			Application.OpenURL("https://www.facebook.com/RentetroGames");//open link to Facebook
 		}

@@ -171,9 +171,9 @@ public class DeadScript : MonoBehaviour {
 		
 		GUI.skin = TwitterSkin; //defining the skin for twitter button
 		
-		Rect FbRect = new Rect(1.7f*Screen.width/2,(0.7f*Screen.height/2)-25, 50, 50);	
+		Rect TwitterRect = new Rect(1.7f*Screen.width/2,(0.7f*Screen.height/2)-25, 50, 50);	
 		
-		if (GUI.Button(FbRect,""))//if twitter button is pressed
+		if (GUI.Button(TwitterRect,""))//if twitter button is pressed
 		{
 			Application.OpenURL("https://twitter.com/iyanagames");//open link to twitter
 		}

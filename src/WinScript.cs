@@ -290,30 +290,30 @@ public class WinScript : MonoBehaviour {
     {
         // The style, and the font loaded through Resources.Load, are rebuilt on every OnGUI call,
         // which can run several times per frame.
-        GUIStyle CheckPointStyle = new GUIStyle();
+        GUIStyle font1 = new GUIStyle();
 
-        CheckPointStyle.fontSize = 25;
-        CheckPointStyle.alignment = TextAnchor.MiddleCenter;
-        CheckPointStyle.font = (Font)Resources.Load("Freshman");
-        CheckPointStyle.fontStyle = FontStyle.Normal;
-        CheckPointStyle.normal.textColor = Color.white;
+        font1.fontSize = 25;
+        font1.alignment = TextAnchor.MiddleCenter;
+        font1.font = (Font)Resources.Load("Freshman");
+        font1.fontStyle = FontStyle.Normal;
+        font1.normal.textColor = Color.white;
 
 
 
                // Positions are fractions of the screen. At 1280x720 this rect is x=512, y=288,
                // w=230.4, h=64.8.
-               Rect Name = new Rect(Screen.width * 0.40f, Screen.height * 0.40f, Screen.width * 0.18f, Screen.height * 0.09f);
-        GUI.Label(Name,"MISSION : " + Level1,CheckPointStyle);
+               Rect MissionRect = new Rect(Screen.width * 0.40f, Screen.height * 0.40f, Screen.width * 0.18f, Screen.height * 0.09f);
+        GUI.Label(MissionRect,"MISSION : " + Level1,font1);
 
-        Rect LevelRectscore = new Rect(Screen.width * 0.40f, Screen.height * 0.50f, Screen.width * 0.18f, Screen.height * 0.09f);
-        GUI.Label(LevelRectscore, "SCORE : " + Score, CheckPointStyle);
+        Rect ScoreRect = new Rect(Screen.width * 0.40f, Screen.height * 0.50f, Screen.width * 0.18f, Screen.height * 0.09f);
+        GUI.Label(ScoreRect, "SCORE : " + Score, font1);
 
-        Rect TotalTimeTaken = new Rect (Screen.width * 0.40f, Screen.height * 0.60f, Screen.width * 0.18f, Screen.height * 0.09f);
+        Rect TimeRect = new Rect (Screen.width * 0.40f, Screen.height * 0.60f, Screen.width * 0.18f, Screen.height * 0.09f);
         // The int cast truncates the seconds, so 12.9 shows as 12. Minutes print as a raw float.
-        GUI.Label (TotalTimeTaken, "TOTAL TIME : " + minutes1 + " M : "+ (int)seconds1 + "S", CheckPointStyle);
+        GUI.Label (TimeRect, "TOTAL TIME : " + minutes1 + " M : "+ (int)seconds1 + "S", font1);
 
-        Rect BestTime = new Rect(Screen.width * 0.40f, Screen.height * 0.70f, Screen.width * 0.18f, Screen.height * 0.09f);
-        GUI.Label(BestTime, "BEST TIME : " + BestMin+ " M : " +(int)BestSec+ " S", CheckPointStyle);
+        Rect BestTimeRect = new Rect(Screen.width * 0.40f, Screen.height * 0.70f, Screen.width * 0.18f, Screen.height * 0.09f);
+        GUI.Label(BestTimeRect, "BEST TIME : " + BestMin+ " M : " +(int)BestSec+ " S", font1);
 
         // Each helper sets its own GUI.skin before drawing, so their order does not change which
         // skin a button uses.
@@ -336,11 +336,11 @@ public class WinScript : MonoBehaviour {
 
         // The x position is half the screen width. The y position is 2.6*H/3-25, which is 599 at a
         // height of 720. The size is a fixed 200x50 pixels regardless of resolution.
-        Rect buttonGO = new Rect(1 * Screen.width / 2, 2.6f * Screen.height / 3 - 25, 200, 50);
+        Rect NextRect = new Rect(1 * Screen.width / 2, 2.6f * Screen.height / 3 - 25, 200, 50);
 
 
 
-        if (GUI.Button(buttonGO, string.Empty))
+        if (GUI.Button(NextRect, string.Empty))
         {
             // A mission number of 0, meaning "LevelCount" was never stored, jumps to "Level02" and
             // stores 2. Otherwise the name is plain concatenation, so mission 3 loads "Level04"
@@ -368,9 +368,9 @@ public class WinScript : MonoBehaviour {
         GUI.skin = PlayAgainButtonSkin;
 
 
-        Rect buttonGO = new Rect(0.5f * Screen.width / 2, 2.6f * Screen.height / 3 - 25, 200, 50);
+        Rect StartRect = new Rect(0.5f * Screen.width / 2, 2.6f * Screen.height / 3 - 25, 200, 50);
 
-        if (GUI.Button(buttonGO, string.Empty))
+        if (GUI.Button(StartRect, string.Empty))
         {
             // With mission 0 this loads "Level01" but stores 0, not 1.
             if (Level1 == 0)
@@ -398,9 +398,9 @@ public class WinScript : MonoBehaviour {
 
 
         // 1.8*W/2 is 0.9 of the width. The button is a fixed 50x50 pixels.
-        Rect buttonGO = new Rect(1.8f * Screen.width / 2, 0.3f * Screen.height / 2 - 25, 50, 50);
+        Rect FbRect = new Rect(1.8f * Screen.width / 2, 0.3f * Screen.height / 2 - 25, 50, 50);
 
-        if (GUI.Button(buttonGO, string.Empty))
+        if (GUI.Button(FbRect, string.Empty))
         {
 
 
@@ -413,9 +413,9 @@ public class WinScript : MonoBehaviour {
         GUI.skin = TwitterSkin;
 
 
-        Rect buttonGO = new Rect(1.8f * Screen.width / 2, 0.7f * Screen.height / 2 - 25, 50, 50);
+        Rect TwitterRect = new Rect(1.8f * Screen.width / 2, 0.7f * Screen.height / 2 - 25, 50, 50);
 
-        if (GUI.Button(buttonGO, string.Empty))
+        if (GUI.Button(TwitterRect, string.Empty))
         {
 
 
@@ -428,9 +428,9 @@ public class WinScript : MonoBehaviour {
         GUI.skin = ShareSkin;
 
 
-        Rect buttonGO = new Rect(1.7f * Screen.width / 2, 1f * Screen.height / 2 - 25, 100, 50);
+        Rect ShareRect = new Rect(1.7f * Screen.width / 2, 1f * Screen.height / 2 - 25, 100, 50);
 
-        if (GUI.Button(buttonGO, string.Empty))
+        if (GUI.Button(ShareRect, string.Empty))
         {
 
 
@@ -445,16 +445,16 @@ public class WinScript : MonoBehaviour {
         // The link opens on the raw MouseDown event inside the rect, which comes before the
         // mouse-up that GUI.Button reacts to.
         Event e = Event.current;
-        Rect buttonGO = new Rect(1.7f * Screen.width / 2, 1.3f * Screen.height / 2 - 25, 120, 50);
+        Rect Morerect = new Rect(1.7f * Screen.width / 2, 1.3f * Screen.height / 2 - 25, 120, 50);
 
-        if (e.type == EventType.MouseDown && buttonGO.Contains(e.mousePosition))
+        if (e.type == EventType.MouseDown && Morerect.Contains(e.mousePosition))
         {
             Application.OpenURL("http://market.android.com/search?q=pub:ExampleStudio");
         }
 
         // This call only draws the skinned button. Its click branch is empty because the link is
         // handled above.
-        if (GUI.Button(buttonGO, string.Empty))
+        if (GUI.Button(Morerect, string.Empty))
         {
         }
     }
