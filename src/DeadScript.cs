@@ -190,7 +190,7 @@ public class DeadScript : MonoBehaviour {
 		Rect Morerect = new Rect(1.6f*Screen.width/2,(1.0f*Screen.height/2)-25, 120, 50);//setting the position for skin
 		
 		
-		if (e.type == EventType.mouseDown && Morerect.Contains(e.mousePosition) )//if more games is pressed
+		if (e.type == EventType.MouseDown && Morerect.Contains(e.mousePosition) )//if more games is pressed
 		{
 			Application.OpenURL("http://market.android.com/search?q=pub:Iyanagames");//open link to more games
 		}

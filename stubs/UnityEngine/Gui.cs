@@ -16,7 +16,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public enum EventType { MouseDown, MouseUp, Repaint, Used, mouseDown = MouseDown }
+	public enum EventType { MouseDown, MouseUp, Repaint, Used }
 
 	public class Event {
 		public EventType type;
